@@ -160,3 +160,16 @@ public static class Translator
             return current_localiz_id;
         }
 }
+
+///тексты меню на одном языке
+public struct TxtLocalization_scene01
+{
+    public string button_Start;
+    public string button_settings;
+    public string button_Exit;
+    public string sign_pushPower;
+    public string sign_bombPower;
+    public string sign_isSound;
+    public string sign_isSound_on;
+    public string sign_isSound_off;
+}
