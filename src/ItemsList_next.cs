@@ -15,14 +15,13 @@ public class ItemsList_next : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves by one page and wraps at both ends; the bounds test uses currentPage but the change
-    /// applies to pageNum_current.
+    /// Moves by one page and wraps at both ends.
     /// </summary>
     public void Return_nextPage(int currentPage, bool increase) {
 
         if (increase)
         {
-            if (currentPage + 1 < pageCount)
+            if (pageNum_current + 1 < pageCount)
             {
                 pageNum_current += 1;
                 TurnPage();
@@ -35,7 +34,7 @@ public class ItemsList_next : MonoBehaviour
         }
         else
         {
-            if (currentPage - 1 < 0)
+            if (pageNum_current - 1 < 0)
             {
                 pageNum_current = pageCount - 1;
                 TurnPage();
@@ -48,5 +47,10 @@ public class ItemsList_next : MonoBehaviour
     }
 
     void TurnPage() {
+        //показываем только текущую страницу
+        for (int i = 0; i < pageCount; i++)
+        {
+            pagesList[i].SetActive(i == pageNum_current);
+        }
     }
 }

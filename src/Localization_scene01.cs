@@ -38,9 +38,6 @@ public class Localization_scene01 : MonoBehaviour
         Localization_UpdateButtons(); 
     }
 
-    /// <summary>
-    /// sign_isSound_on and sign_isSound_off are not written here.
-    /// </summary>
     public void Localization_UpdateButtons(){
         button_Start.text = current_lang.button_Start;
         button_Settings.text = current_lang.button_settings;
@@ -49,6 +46,8 @@ public class Localization_scene01 : MonoBehaviour
         sign_pushPower.text = current_lang.sign_pushPower;
         sign_bombPower.text = current_lang.sign_bombPower;
         sign_isSound.text = current_lang.sign_isSound; 
+        sign_isSound_on.text = current_lang.sign_isSound_on;
+        sign_isSound_off.text = current_lang.sign_isSound_off;
     }
 
     //методы
@@ -81,8 +80,9 @@ public class Localization_scene01 : MonoBehaviour
     }
 
     void Localization_loadDefault(){
-        // Start always begins from index 0, whatever Translator holds.
-        current_lang = List_lang[0];    //по умолчанию 1 азык (английский)
+        // Start shows the language whose index Translator holds, so a chosen language survives a
+        // scene reload.
+        current_lang = List_lang[Translator.Get_clid()];    //по умолчанию 1 азык (английский)
     }
 
     /// <summary>

@@ -194,8 +194,6 @@ public class itemSpawner_v2 : MonoBehaviour
 
             if (pushTest_rb != null)
             {
-                // On a miss pushObj keeps the last hit body, so a push or delete after clicking
-                // empty space acts on the previous target.
                 pushObj = pushTest_rb;
             }
             else
@@ -208,6 +206,7 @@ public class itemSpawner_v2 : MonoBehaviour
         else
         {
             result = Vector3.forward;
+            pushObj = null;
         }
 
         return result;

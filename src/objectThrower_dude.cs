@@ -2,8 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Like objectThrower, but force and spin go to the Rigidbody on this spawner's first child, not on
-/// the spawned copy.
+/// Like objectThrower, but force and spin go to the Rigidbody on the spawned copy's first child.
 /// </summary>
 public class objectThrower_dude : MonoBehaviour
 {
@@ -36,16 +35,6 @@ public class objectThrower_dude : MonoBehaviour
         if (spawnAfterSeconds == false){
             ThrowObjectToScene();
         }
-
-        //находим первый дочерний объект - ригидбоди
-        rb = gameObject.transform.GetChild(0).gameObject.GetComponent<Rigidbody>();
-
-        // The spawner needs at least one child. GetChild(0) throws before this check when there is
-        // none.
-        if (rb == null){
-            Debug.Log("У куклы не найден ригидбоди");
-        }
-        
     }
 
     // Update is called once per frame
@@ -79,6 +68,15 @@ public class objectThrower_dude : MonoBehaviour
             newObject = Instantiate(objectToThrow, gameObject.transform.position, Quaternion.identity);
         }
 
+        //находим первый дочерний объект копии - ригидбоди
+        rb = newObject.transform.GetChild(0).gameObject.GetComponent<Rigidbody>();
+
+        // The copy needs at least one child. GetChild(0) throws before this check when there is
+        // none.
+        if (rb == null){
+            Debug.Log("У куклы не найден ригидбоди");
+        }
+
 
         if (applyForce == true) {  
             Debug.Log("ForceApplied");
@@ -97,7 +95,6 @@ public class objectThrower_dude : MonoBehaviour
 
         }
 
-        // Destroying the spawner also removes the child that holds rb, at the end of the frame.
         Destroy(gameObject); //уничтожить спавнер
     }
 

@@ -78,8 +78,7 @@ public class MenuTests
         Assert.Equal(1.0f, staticSettingsHolder.Get_ExpValue_Formatted());
     }
 
-    [Fact]
-    public void MenuLocalization_CyclesBetweenEnglishAndRussian()
+    static Localization_scene01 Menu()
     {
         Scene.New();
         var menu = Scene.Add<Localization_scene01>("menu");
@@ -87,19 +86,50 @@ public class MenuTests
         menu.sign_pushPower = NewText(); menu.sign_bombPower = NewText(); menu.sign_isSound = NewText();
         menu.sign_isSound_on = NewText(); menu.sign_isSound_off = NewText();
         Engine.Frame(0.02f);
+        return menu;
+    }
+
+    [Fact]
+    public void MenuLocalization_CyclesBetweenEnglishAndRussian()
+    {
+        Localization_scene01 menu = Menu();
         Assert.Equal("Start", menu.button_Start.text);
         Assert.Equal("Options", menu.button_Settings.text);
         Assert.Equal("Sound:", menu.sign_isSound.text);
+        Assert.Equal(("On", "Off"), (menu.sign_isSound_on.text, menu.sign_isSound_off.text));
 
         menu.Localization_Change(true);
         Assert.Equal("Старт", menu.button_Start.text);
         Assert.Equal("Мощность взрывов:", menu.sign_bombPower.text);
+        Assert.Equal(("Вкл.", "Выкл."), (menu.sign_isSound_on.text, menu.sign_isSound_off.text));
         menu.Localization_Change(true);
         Assert.Equal("Exit", menu.button_Exit.text);
         menu.Localization_Change(false);
         Assert.Equal("Сила толчка:", menu.sign_pushPower.text);
 
-        Translator.Set_clid(0);
+        // После перезагрузки сцены остаётся выбранный язык.
+        menu = Menu();
+        Assert.Equal("Старт", menu.button_Start.text);
+        menu.Localization_Change(true);
+        Assert.Equal("Start", menu.button_Start.text);
+    }
+
+    [Fact]
+    public void PageList_ShowsOnePageAndWraps()
+    {
+        Scene.New();
+        var list = Scene.Add<ItemsList_next>("list");
+        list.pagesList = Pages(3);
+        Engine.Frame(0.02f);
+        list.Return_nextPage(0, true);
+        Assert.Equal(new[] { 1 }, Shown(list.pagesList));
+        list.Return_nextPage(0, true);
+        list.Return_nextPage(0, true);
+        Assert.Equal(new[] { 0 }, Shown(list.pagesList));
+        list.Return_nextPage(0, false);
+        Assert.Equal(new[] { 2 }, Shown(list.pagesList));
+        list.Return_nextPage(2, false);
+        Assert.Equal(new[] { 1 }, Shown(list.pagesList));
     }
 
     [Fact]
