@@ -9,7 +9,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
+        internal float mass = 1;
         public Vector3 velocity;
         public Vector3 angularVelocity;
         public Vector3 centerOfMass;

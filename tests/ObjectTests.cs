@@ -4,10 +4,6 @@ using Xunit;
 
 public class ObjectTests
 {
-    static GameObject Find(string name) => SandboxTests.Find(name);
-
-    static void Near(Vector3 expected, Vector3 actual) => SandboxTests.Near(expected, actual);
-
     static Rigidbody Body(string name, Vector3 position)
     {
         var go = new GameObject(name);
@@ -42,11 +38,11 @@ public class ObjectTests
         bomb.Explode();
         staticSettingsHolder.Explosion_power = 2;
 
-        Near(new Vector3(700 * 1.5f * 0.6f * 0.02f, 0, 0), crate.velocity);
-        Near(new Vector3(0, 700 * 3.5f * 1.5f * 0.6f * 0.02f, 0), dude.velocity);
-        Near(new Vector3(), far.velocity);
-        Assert.Null(Find("bomb"));
-        Near(new Vector3(), Find("effect(Clone)").transform.position);
+        Scene.Near(new Vector3(700 * 1.5f * 0.6f * 0.02f, 0, 0), crate.velocity);
+        Scene.Near(new Vector3(0, 700 * 3.5f * 1.5f * 0.6f * 0.02f, 0), dude.velocity);
+        Scene.Near(new Vector3(), far.velocity);
+        Assert.Null(Scene.Find("bomb"));
+        Scene.Near(new Vector3(), Scene.Find("effect(Clone)").transform.position);
         Assert.Contains("sound boom", Scene.Output(() => Engine.Frame(0.02f)));
     }
 
@@ -61,7 +57,7 @@ public class ObjectTests
         int explosions = 0;
         rocket.OnExplosion.AddListener(() => explosions++);
         Engine.Frame(0.5f);
-        Near(new Vector3(1, 0, 0), rocket.transform.position);
+        Scene.Near(new Vector3(1, 0, 0), rocket.transform.position);
 
         var own = Scene.Add<Collider>("launcher");
         own.gameObject.tag = "rocket";
@@ -94,7 +90,7 @@ public class ObjectTests
         Engine.Frame(0.02f);
         Hit(hard, 16);
         Assert.Equal("broken", hard.GetComponent<MeshRenderer>().material.name);
-        Assert.NotNull(Find("debris(Clone)"));
+        Assert.NotNull(Scene.Find("debris(Clone)"));
         Assert.False(whole.activeSelf);
         Assert.True(broken.activeSelf);
 
@@ -122,9 +118,9 @@ public class ObjectTests
         leg.transform.SetParent(root.transform);
         string sound = Scene.Output(() => water.gameObject.SendMessage("OnCollisionEnter", new Collision(leg, new Vector3(), new Vector3(1, 2, 3))));
         Assert.Contains("sound hiss at (1.00, 2.00, 3.00)", sound);
-        Near(new Vector3(1, 2, 3), Find("splash(Clone)").transform.position);
-        Assert.Null(Find("ragdoll"));
-        Assert.Null(Find("leg"));
+        Scene.Near(new Vector3(1, 2, 3), Scene.Find("splash(Clone)").transform.position);
+        Assert.Null(Scene.Find("ragdoll"));
+        Assert.Null(Scene.Find("leg"));
     }
 
     [Fact]
@@ -199,18 +195,18 @@ public class ObjectTests
         Scene.New();
         Thrower<objectThrower>(Body("barrel", new Vector3()).gameObject);
         Engine.Frame(0.02f);
-        Rigidbody barrel = Find("barrel(Clone)").GetComponent<Rigidbody>();
-        Near(new Vector3(1, 0, 0), barrel.transform.position);
-        Near(new Vector3(6, 0, 0), barrel.velocity);
-        Near(new Vector3(0, 2, 0), barrel.angularVelocity);
-        Assert.Null(Find("spawner"));
+        Rigidbody barrel = Scene.Find("barrel(Clone)").GetComponent<Rigidbody>();
+        Scene.Near(new Vector3(1, 0, 0), barrel.transform.position);
+        Scene.Near(new Vector3(6, 0, 0), barrel.velocity);
+        Scene.Near(new Vector3(0, 2, 0), barrel.angularVelocity);
+        Assert.Null(Scene.Find("spawner"));
 
         Scene.New();
         Thrower<objectThrower>(Body("barrel", new Vector3()).gameObject).spawnAfterSeconds = true;
         Engine.Frame(0.5f);
-        Assert.Null(Find("barrel(Clone)"));
+        Assert.Null(Scene.Find("barrel(Clone)"));
         Engine.Frame(2.6f);
-        Assert.NotNull(Find("barrel(Clone)"));
+        Assert.NotNull(Scene.Find("barrel(Clone)"));
     }
 
     [Fact]
@@ -221,11 +217,11 @@ public class ObjectTests
         Body("pelvis", new Vector3()).transform.SetParent(doll.transform);
         Thrower<objectThrower_dude>(doll);
         Engine.Frame(0.02f);
-        Assert.NotNull(Find("doll(Clone)"));
-        Rigidbody pelvis = Find("pelvis").GetComponent<Rigidbody>();
-        Near(new Vector3(6, 0, 0), pelvis.velocity);
-        Near(new Vector3(0, 2, 0), pelvis.angularVelocity);
-        Assert.Null(Find("spawner"));
+        Assert.NotNull(Scene.Find("doll(Clone)"));
+        Rigidbody pelvis = Scene.Find("pelvis").GetComponent<Rigidbody>();
+        Scene.Near(new Vector3(6, 0, 0), pelvis.velocity);
+        Scene.Near(new Vector3(0, 2, 0), pelvis.angularVelocity);
+        Assert.Null(Scene.Find("spawner"));
     }
 
     [Fact]
@@ -256,7 +252,7 @@ public class ObjectTests
             return rb;
         }
 
-        Near(new Vector3(0, -0.5f, 0.2f), Body(true).centerOfMass);
-        Near(new Vector3(), Body(false).centerOfMass);
+        Scene.Near(new Vector3(0, -0.5f, 0.2f), Body(true).centerOfMass);
+        Scene.Near(new Vector3(), Body(false).centerOfMass);
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -13,8 +12,6 @@ public class SandboxTests
         return Program.BuildScene();
     }
 
-    public static GameObject Find(string name) => Object.FindObjectsOfType<GameObject>().FirstOrDefault(go => go.name == name);
-
     static void Click(itemSpawner_v2 spawner, int action, int second, float x = 400, float y = 300)
     {
         spawner.Apply_ActionID(action);
@@ -24,22 +21,20 @@ public class SandboxTests
         Engine.Frame(0.02f);
     }
 
-    public static void Near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.01f, $"{expected} != {actual}");
-
     [Fact]
     public void Spawn_PutsTheChosenPrefabAtTheHitPoint()
     {
         foreach ((int action, int second, string name) in new[] { (0, 0, "crate"), (1, 0, "bomb"), (2, 0, "ragdoll"), (3, 0, "cart"), (5, 0, "wall") })
         {
             Click(Sandbox(), action, second);
-            Near(new Vector3(0, 1, -0.5f), Find(name + "(Clone)").transform.position);
+            Scene.Near(new Vector3(0, 1, -0.5f), Scene.Find(name + "(Clone)").transform.position);
         }
 
         itemSpawner_v2 spawner = Sandbox();
         EventSystem.current.SetSelectedGameObject(new GameObject("button"));
         Click(spawner, 0, 0);
         EventSystem.current.SetSelectedGameObject(null);
-        Assert.Null(Find("crate(Clone)"));
+        Assert.Null(Scene.Find("crate(Clone)"));
     }
 
     [Fact]
@@ -48,12 +43,12 @@ public class SandboxTests
         itemSpawner_v2 spawner = Sandbox();
         string sound = Scene.Output(() => Click(spawner, 1, 1, 556));
         Assert.Contains("sound swing", sound);
-        GameObject bomb = Find("bomb(Clone)");
+        GameObject bomb = Scene.Find("bomb(Clone)");
         Vector3 start = new Vector3(0.3002f, 1, -9);
-        Near(start, bomb.transform.position);
+        Scene.Near(start, bomb.transform.position);
         Vector3 line = (start - new Vector3(0, 1, -10)) / (start - new Vector3(0, 1, -10)).magnitude;
-        Near(line, bomb.transform.rotation * Vector3.forward);
-        Near(line, bomb.GetComponent<Rigidbody>().velocity / 500);
+        Scene.Near(line, bomb.transform.rotation * Vector3.forward);
+        Scene.Near(line, bomb.GetComponent<Rigidbody>().velocity / 500);
 
         staticSettingsHolder.Change_SoundStatus();
         Assert.DoesNotContain("sound swing", Scene.Output(() => Click(spawner, 1, 1)));
@@ -64,23 +59,23 @@ public class SandboxTests
     public void Push_ScalesByTargetAndLevel()
     {
         itemSpawner_v2 spawner = Sandbox();
-        Rigidbody crate = Find("crate").GetComponent<Rigidbody>();
+        Rigidbody crate = Scene.Find("crate").GetComponent<Rigidbody>();
         Click(spawner, 4, 0);
-        Near(new Vector3(0, 10, 30), crate.velocity);
+        Scene.Near(new Vector3(0, 10, 30), crate.velocity);
         staticSettingsHolder.DecreasePush();
         Click(spawner, 4, 0);
         staticSettingsHolder.IncreasePush();
-        Near(new Vector3(0, 15, 45), crate.velocity);
+        Scene.Near(new Vector3(0, 15, 45), crate.velocity);
         Click(spawner, 4, 0, 10, 10);
-        Near(new Vector3(0, 15, 45), crate.velocity);
+        Scene.Near(new Vector3(0, 15, 45), crate.velocity);
 
         Click(spawner, 4, 0, 244);
-        Vector3 dude = Find("body").GetComponent<Rigidbody>().velocity;
+        Vector3 dude = Scene.Find("body").GetComponent<Rigidbody>().velocity;
         Assert.Equal(60, dude.y, 3);
         Assert.Equal(180, new Vector3(dude.x, 0, dude.z).magnitude, 3);
 
         string sound = Scene.Output(() => Click(spawner, 4, 0, 556));
-        Near(new Vector3(0.1f, 0, 0), Find("cart").GetComponent<Rigidbody>().velocity);
+        Scene.Near(new Vector3(0.1f, 0, 0), Scene.Find("cart").GetComponent<Rigidbody>().velocity);
         Assert.Contains("sound cart from cart", sound);
     }
 
@@ -89,19 +84,19 @@ public class SandboxTests
     {
         itemSpawner_v2 spawner = Sandbox();
         Click(spawner, 4, 2, 244);
-        Assert.Null(Find("ragdoll"));
+        Assert.Null(Scene.Find("ragdoll"));
         Click(spawner, 4, 0);
         Click(spawner, 4, 2, 10, 10);
-        Assert.NotNull(Find("crate"));
+        Assert.NotNull(Scene.Find("crate"));
 
         spawner = Sandbox();
         spawner.RadiusOfSphere = 2;
         new GameObject("rock").AddComponent<Collider>();
         Click(spawner, 4, 1, 10, 10);
-        Assert.Null(Find("crate"));
-        Assert.Null(Find("body"));
-        Assert.NotNull(Find("cart"));
-        Assert.NotNull(Find("rock"));
+        Assert.Null(Scene.Find("crate"));
+        Assert.Null(Scene.Find("body"));
+        Assert.NotNull(Scene.Find("cart"));
+        Assert.NotNull(Scene.Find("rock"));
     }
 
     [Fact]
@@ -112,13 +107,13 @@ public class SandboxTests
         for (int i = 0; i < 8; i++)
         {
             Click(spawner, 6, 0);
-            GameObject bomb = Find("bomb(Clone)");
+            GameObject bomb = Scene.Find("bomb(Clone)");
             Vector3 offset = bomb.transform.position - new Vector3(0, 1, -9);
             float off = System.Math.Max(System.Math.Abs(offset.x), System.Math.Abs(offset.y));
             Assert.InRange(off, 3, 4);
             Assert.Equal(0, offset.z, 3);
             Vector3 toClick = new Vector3(0, 1, -0.5f) - bomb.transform.position;
-            Near(toClick / toClick.magnitude, bomb.transform.rotation * Vector3.forward);
+            Scene.Near(toClick / toClick.magnitude, bomb.transform.rotation * Vector3.forward);
             Object.Destroy(bomb);
         }
     }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -17,6 +18,10 @@ static class Scene
     }
 
     public static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
+
+    public static GameObject Find(string name) => Object.FindObjectsOfType<GameObject>().FirstOrDefault(go => go.name == name);
+
+    public static void Near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.01f, $"{expected} != {actual}");
 
     // Что записали звуки и реклама за время действия.
     public static string Output(System.Action action)
