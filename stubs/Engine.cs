@@ -105,6 +105,7 @@ namespace UnityEngine
 
         public bool activeSelf => active;
         internal bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool live => inScene && activeInHierarchy;
 
         public void SetActive(bool value)
         {
@@ -115,7 +116,7 @@ namespace UnityEngine
 
         internal void Enabled()
         {
-            if (inScene && activeInHierarchy)
+            if (live)
                 foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList()) b.Call("OnEnable");
         }
 
@@ -131,7 +132,7 @@ namespace UnityEngine
             foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 if (f.FieldType == typeof(UnityEvent) && f.GetValue(c) == null) f.SetValue(c, new UnityEvent());
             components.Add(c);
-            if (c is MonoBehaviour b && inScene && activeInHierarchy) b.Call("OnEnable");
+            if (c is MonoBehaviour b && live) b.Call("OnEnable");
             return c;
         }
 
@@ -235,13 +236,13 @@ namespace UnityEngine
             List<MonoBehaviour> live = scene.Where(go => go.activeInHierarchy)
                 .SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour b in live)
-                if (!b.started && b.gameObject.inScene && b.gameObject.activeInHierarchy)
+                if (!b.started && b.gameObject.live)
                 {
                     b.started = true;
                     b.Call("Start");
                 }
             foreach (MonoBehaviour b in live)
-                if (b.started && b.gameObject.inScene && b.gameObject.activeInHierarchy) b.Call("Update");
+                if (b.started && b.gameObject.live) b.Call("Update");
             Input.Release();
             if (SceneManager.requested >= 0)
             {
