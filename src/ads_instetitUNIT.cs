@@ -65,6 +65,9 @@ public class ads_instetitUNIT : MonoBehaviour {
             bannerID_WORK = bannerID;
         }
         
+        if (interstitial != null){
+            interstitial.Destroy(); //удалить прошлую рекламу перед новой
+        }
         interstitial = new InterstitialAd(bannerID_WORK);
         // Called when an ad request has successfully loaded.
         interstitial.OnAdLoaded += HandleOnAdLoaded;

@@ -58,7 +58,7 @@ public class sc02_AdsIntersit01 : MonoBehaviour
     }
     void ShowAd()
     { 
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded()) //в повторной сцене реклама не создавалась
         { 
             interstitial.Show(); 
         }   

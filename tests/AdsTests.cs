@@ -26,8 +26,9 @@ public class AdsTests
         Assert.True(globalAdsStatus.isAdWasShown);
         Assert.Equal(1, Time.timeScale);
 
-        Scene.Add<sc02_AdsIntersit01>("later");
+        Scene.Add<sc02_AdsIntersit01>("later").timeToShow1 = 1;
         Assert.DoesNotContain("ad loaded", Scene.Output(() => Engine.Frame(0.02f)));
+        Assert.DoesNotContain("ad opening", Scene.Output(() => Engine.Frame(1)));
         globalAdsStatus.isAdWasShown = false;
         globalAdsStatus.Set_AdApp_UNInitialized();
     }
