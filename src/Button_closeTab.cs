@@ -20,8 +20,7 @@ public class Button_closeTab : MonoBehaviour
         // timeScale is static and survives scene loads, so it is reset before leaving.
         Time.timeScale = 1;
 
-        bool adWasShown = globalAdsStatus.isAdWasShown;
-        if (!adWasShown)
+        if (!globalAdsStatus.isAdWasShown)
         {
             globalAdsStatus.Set_AdApp_UNInitialized();
         }

@@ -4,7 +4,6 @@ public class ItemsList_next : MonoBehaviour
 {
     public GameObject[] pagesList;
 
-    int pageNum_start;
     int pageNum_current;
     int pageCount;
 

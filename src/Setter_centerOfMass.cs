@@ -9,8 +9,6 @@ public class Setter_centerOfMass : MonoBehaviour
 
     public GameObject gObj_point_centerOfMass;
 
-    Vector3 centerOfMass;
-
     public bool setNewCenterOfMass = true;
 
     void Start()
@@ -19,8 +17,7 @@ public class Setter_centerOfMass : MonoBehaviour
             rb = gameObject.GetComponent<Rigidbody>();
             // localPosition is only the right offset when the marker is a direct child of this
             // object.
-            centerOfMass = gObj_point_centerOfMass.transform.localPosition;
-            rb.centerOfMass = centerOfMass;
+            rb.centerOfMass = gObj_point_centerOfMass.transform.localPosition;
         }
     }
 }

@@ -29,9 +29,7 @@ public class VectorHelper01 : MonoBehaviour
             upOffset *= -1;
         }
 
-            Vector3 result = new Vector3(forwardOffset, upOffset, 0f);
-
-        return result;
+        return new Vector3(forwardOffset, upOffset, 0f);
     }
 
     Vector3 Horizontal()
@@ -47,9 +45,7 @@ public class VectorHelper01 : MonoBehaviour
         }
 
         // Swapped axes: the 3..4 offset lies along x and the spread lies along y.
-        Vector3 result = new Vector3(upOffset, forwardOffset, 0f);
-
-        return result;
+        return new Vector3(upOffset, forwardOffset, 0f);
     }
 
 }

@@ -72,7 +72,7 @@ public class obj_damageble : MonoBehaviour
         Debug.Log("стадия 2 включена");
 
         //нужно спавнить партикл разрушения здесь
-        GameObject ps_instance = Instantiate(ps_explosion, transform.position, Quaternion.identity);
+        Instantiate(ps_explosion, transform.position, Quaternion.identity);
 
         #region деактивируем объекты при ломании, заданные в скрипте
         if (deactOnBreak)

@@ -22,11 +22,7 @@ public static class staticSettingsHolder
 
     //возвращает число, отвечающее за выбор силы
     public static int Get_PushValue() {
-        int result;
-
-        result = Push_power;
-
-        return result;
+        return Push_power;
     }
     //возвращает число, отвечающее за выбор силы для функции
     public static float Get_PushValue_Formatted()
@@ -81,11 +77,7 @@ public static class staticSettingsHolder
     //возвращает число, отвечающее за выбор взрыва
     public static int Get_ExplosionValue()
     {
-        int result;
-
-        result = Explosion_power;
-
-        return result;
+        return Explosion_power;
     }
     //Форматированное возвращение для функции взрыва (возвращает множитель)
     public static float Get_ExpValue_Formatted() {

@@ -84,9 +84,7 @@ public class ui_Items_lister : MonoBehaviour
     string stringBuilder_pageCount()
     {       
         // Shown 1-based, for example page_current 2 of 5 gives "3/5".
-        string strResult = (page_current+1).ToString() + '/' + pages.Length;
-       
-        return strResult;
+        return (page_current+1).ToString() + '/' + pages.Length;
     }
 
 
