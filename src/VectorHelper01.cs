@@ -18,34 +18,34 @@ public class VectorHelper01 : MonoBehaviour
     }
 
     Vector3 Vertical() {
-        float forwardOffset = Random.Range(-2f, 2f);
+        float spreadOffset = Random.Range(-2f, 2f);
         // Magnitude 3..4 with random sign keeps the offset at least 3 units away along this axis.
-        float upOffset = Random.Range(3f, 4f);
+        float awayOffset = Random.Range(3f, 4f);
 
         int negativeMult = Random.Range(0, 2);
 
         if (negativeMult == 1)
         {
-            upOffset *= -1;
+            awayOffset *= -1;
         }
 
-        return new Vector3(forwardOffset, upOffset, 0f);
+        return new Vector3(spreadOffset, awayOffset, 0f);
     }
 
     Vector3 Horizontal()
     {
-        float forwardOffset = Random.Range(-3f, 4f);
-        float upOffset = Random.Range(3f, 4f);
+        float spreadOffset = Random.Range(-3f, 4f);
+        float awayOffset = Random.Range(3f, 4f);
 
         int negativeMult = Random.Range(0, 2);
 
         if (negativeMult == 1)
         {
-            upOffset *= -1;
+            awayOffset *= -1;
         }
 
         // Swapped axes: the 3..4 offset lies along x and the spread lies along y.
-        return new Vector3(upOffset, forwardOffset, 0f);
+        return new Vector3(awayOffset, spreadOffset, 0f);
     }
 
 }

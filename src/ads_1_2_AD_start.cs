@@ -51,9 +51,9 @@ public class ads_1_2_AD_start : MonoBehaviour
     {
       
 
-           string banner_id = "YOUR_ADMOB_INTERSTITIAL_ID_2"; //AndoridInterstitId
+           string interstitial_id = "YOUR_ADMOB_INTERSTITIAL_ID_2"; //AndoridInterstitId
 
-        interstitial = new InterstitialAd(banner_id);
+        interstitial = new InterstitialAd(interstitial_id);
           
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);  

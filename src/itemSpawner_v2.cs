@@ -292,16 +292,16 @@ public class itemSpawner_v2 : MonoBehaviour
 
         float pushMultiplier = staticSettingsHolder.Get_PushValue_Formatted();
 
-        GameObject pushObj_root = pushObj.gameObject;
+        GameObject cartObj = pushObj.gameObject;
 
-        Vector3 carDirection = pushObj_root.transform.TransformVector(Vector3.right);
+        Vector3 cartDirection = cartObj.transform.TransformVector(Vector3.right);
         // Logs on every cart push.
-        Debug.Log("Вектор тележки:" + carDirection);
+        Debug.Log("Вектор тележки:" + cartDirection);
 
-        pushObj.AddForce(carDirection * PUSH_power_cart * pushMultiplier, ForceMode.Impulse);
+        pushObj.AddForce(cartDirection * PUSH_power_cart * pushMultiplier, ForceMode.Impulse);
 
         //Добавляем звук толчка тележки
-        Sound_cartPush cart_push = pushObj_root.GetComponent<Sound_cartPush>();
+        Sound_cartPush cart_push = cartObj.GetComponent<Sound_cartPush>();
         // The cart must carry a Sound_cartPush, or this call fails.
         cart_push.Play_cartPush();
     }
@@ -356,8 +356,8 @@ public class itemSpawner_v2 : MonoBehaviour
         #region Удаление рэгдоллов
 
         // Tagged ragdoll objects are removed wherever they are, even outside the sphere.
-        GameObject[] ragdollsPre = GameObject.FindGameObjectsWithTag("dude");
-        foreach (GameObject item in ragdollsPre)
+        GameObject[] ragdolls = GameObject.FindGameObjectsWithTag("dude");
+        foreach (GameObject item in ragdolls)
         {
             Destroy(item);
         }

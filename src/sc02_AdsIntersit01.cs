@@ -41,9 +41,9 @@ public class sc02_AdsIntersit01 : MonoBehaviour
     }
      void InitAndLoad_Interstit()
     {   
-        string banner_id = "YOUR_ADMOB_INTERSTITIAL_ID_1"; //AndoridInterstitId
+        string interstitial_id = "YOUR_ADMOB_INTERSTITIAL_ID_1"; //AndoridInterstitId
 
-        interstitial = new InterstitialAd(banner_id); 
+        interstitial = new InterstitialAd(interstitial_id); 
           
         AdRequest request = new AdRequest.Builder().Build(); 
         interstitial.LoadAd(request);  
